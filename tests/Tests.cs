@@ -17,6 +17,7 @@ namespace EnumToString.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "EnumToString.Tests"));
             _ConfigurationFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EnumToString", "EnumToString.xml");
         }
+
         [Fact]
         public void LoadWritesDefaultsAndSavedSettingsComeBack()
         {
@@ -32,6 +33,7 @@ namespace EnumToString.Tests
             app.Load();
             Assert.True(app.Settings.GenerateIfElse);
         }
+
         [Fact]
         public void WindowStartsMinimizedWhenSettingsSaySo()
         {
@@ -44,6 +46,7 @@ namespace EnumToString.Tests
             using (MainForm form = new MainForm())
                 Assert.Equal(FormWindowState.Minimized, form.WindowState);
         }
+
         [Fact]
         public void CopiedEnumIsReplacedByItsFunction()
         {
@@ -84,6 +87,7 @@ namespace EnumToString.Tests
     }
 }", EnumConverter.Convert(text, new GeneralSettings()), ignoreLineEndingDifferences: true);
         }
+
         [Fact]
         public void IfElseEndsWithUnknownEnumText()
         {
@@ -98,6 +102,7 @@ namespace EnumToString.Tests
         return null;
 }", EnumConverter.Convert("enum Size : byte { Small, Large = 2, }", settings), ignoreLineEndingDifferences: true);
         }
+
         [Fact]
         public void TextWithoutEnumGivesNull()
         {
