@@ -14,7 +14,7 @@ namespace EnumToString
         //-------------------------------------------------------------------------
         #region Data Members
 
-        const int WM_DRAWCLIPBOARD = 0x0308;
+        internal const int WM_DRAWCLIPBOARD = 0x0308;
         const int WM_CHANGECBCHAIN = 0x030D;
 
         IntPtr _NextViewer;

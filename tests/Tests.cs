@@ -53,7 +53,7 @@ namespace EnumToString.Tests
             AppProperties.Instance.Settings = new GeneralSettings();
             using (MainForm form = new MainForm())
             {
-                object[] message = { Message.Create(form.Handle, 0x0308, IntPtr.Zero, IntPtr.Zero) };
+                object[] message = { Message.Create(form.Handle, MainForm.WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero) };
                 MethodInfo wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
                 Clipboard.SetText("enum Color { Red }");
                 wndProc.Invoke(form, message);
