@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EnumToString.Tests
 {
-    // The jobs that share AppProperties.Instance, in one class so that they don't run in parallel
+    // The tests that share AppProperties.Instance, in one class so that they don't run in parallel
     public class ProgramTests
     {
         static readonly string _ConfigurationFile;
